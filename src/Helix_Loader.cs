@@ -44,7 +44,7 @@ public class Helix_Loader : MonoBehaviour {
 	{
 		if (PlayerPrefs.HasKey (HelixGameManager.audioManager)) {
 			// The saved int is used directly as the volume: 1 plays at full volume and 0 mutes.
-			AudioListener.volume = PlayerPrefs.GetInt (HelixGameManager.audioManager);
+			AudioListener.volume = PlayerPrefs.GetInt (HelixGameManager.Knife_AUDIO_TOGGLE);
 		} else {
 			
 			PlayerPrefs.SetInt (HelixGameManager.audioManager, 1);
