@@ -264,7 +264,6 @@ public class Jobs : GameTest
 		Do ("click Menu OnClickGames", "click UIgms Onyeclick");
 		Assert.Equal (1, Logged ("Ads: banner closed"));
 		Assert.True (Host.quit);
-		Host.quit = false;
 	}
 }
 
