@@ -76,8 +76,7 @@ namespace UnityEngine
 
 		void Enable ()
 		{
-			foreach (Component component in components.ToArray ())
-				Host.Send (component, "OnEnable");
+			Host.SendAll (this, "OnEnable");
 			foreach (Transform child in transform.children.ToArray ())
 				if (child.gameObject.activeSelf)
 					child.gameObject.Enable ();

@@ -49,14 +49,18 @@ namespace UnityEngine
 		// A tap on a button that calls that public method of the object's components.
 		public static void Tap (GameObject button, string method)
 		{
-			foreach (Component c in button.components.ToArray ())
-				Send (c, method, null, BindingFlags.Public);
+			SendAll (button, method, null, BindingFlags.Public);
 		}
 
 		public static void Enter (GameObject trigger, Collider other)
 		{
-			foreach (Component c in trigger.components.ToArray ())
-				Send (c, "OnTriggerEnter", other);
+			SendAll (trigger, "OnTriggerEnter", other);
+		}
+
+		internal static void SendAll (GameObject obj, string method, object arg = null, BindingFlags access = BindingFlags.Public | BindingFlags.NonPublic)
+		{
+			foreach (Component c in obj.components.ToArray ())
+				Send (c, method, arg, access);
 		}
 
 		internal static void Send (Component c, string method, object arg = null, BindingFlags access = BindingFlags.Public | BindingFlags.NonPublic)
