@@ -74,6 +74,10 @@ public class Helix_Loader : MonoBehaviour {
 		GivenBullet [13] = 22;
 		GivenBullet [14] = 22;
 		GivenBullet [15] = 25;
+		GivenBullet [16] = 22;
+		GivenBullet [17] = 22;
+		GivenBullet [18] = 25;
+		GivenBullet [19] = 22;
 
 	}
 	void setGet_CurrentLevel ()

@@ -91,7 +91,7 @@ public class Jobs : GameTest
 	{
 		Assert.Equal (1, Helix_Loader.HelixCurretnLevel);
 		Assert.Equal (1, Helix_Loader.HelixMaxLevel);
-		Assert.Equal (new[] { 11, 13, 14, 22, 16, 19, 19, 22, 25, 27, 22, 22, 25, 22, 22, 25 }, Helix_Loader.GivenBullet.Take (16));
+		Assert.Equal (new[] { 11, 13, 14, 22, 16, 19, 19, 22, 25, 27, 22, 22, 25, 22, 22, 25, 22, 22, 25, 22 }, Helix_Loader.GivenBullet);
 		PlayerPrefs.SetInt (HelixGameManager.Game_CURR_LEVEL, 4);
 		PlayerPrefs.SetInt (HelixGameManager.Game_MAX_LEVEL, 7);
 		Relaunch ();
