@@ -119,8 +119,8 @@ public class Helix_UIFinish : MonoBehaviour {
 
 	IEnumerator Nextlvlwait()
 	{
-		// WaitForSeconds uses scaled time, so this wait stalls while timeScale is 0.
-		yield return new WaitForSeconds (1);
+		// Real time, so the wait also ends while the game is paused with timeScale 0.
+		yield return new WaitForSecondsRealtime (1);
 
 		Time.timeScale = 1;
 		ScoreColletion.helixScore = 0;

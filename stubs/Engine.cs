@@ -174,6 +174,12 @@ namespace UnityEngine
 		}
 	}
 
+	// Waits in real time, whatever the time scale.
+	public class WaitForSecondsRealtime : WaitForSeconds
+	{
+		public WaitForSecondsRealtime (float seconds) : base (seconds) { }
+	}
+
 	public enum KeyCode { Escape }
 	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 

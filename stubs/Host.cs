@@ -1,6 +1,7 @@
 // Stands in for what the Unity engine does on the host's behalf: it keeps the scene's objects, runs
-// frames (Start, Update, coroutines and delayed removals in scaled time), passes on keys, taps and
-// trigger entries, and has the host build each scene that is loaded.
+// frames (Start, Update, coroutines and delayed removals in scaled time, or in real time where a
+// coroutine asks), passes on keys, taps and trigger entries, and has the host build each scene that
+// is loaded.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,13 +20,14 @@ namespace UnityEngine
 		public static List<GameObject> objects = new List<GameObject> ();
 		internal static KeyCode? key;
 		internal static string loading;
-		static double time;
-		static List<(GameObject owner, IEnumerator routine, double due)> waits = new List<(GameObject, IEnumerator, double)> ();
+		static double time, realtime;
+		static List<(GameObject owner, IEnumerator routine, bool real, double due)> waits = new List<(GameObject, IEnumerator, bool, double)> ();
 
 		public static void Frame (float seconds)
 		{
 			Load ();
 			time += seconds * Time.timeScale;
+			realtime += seconds;
 			List<Component> live = objects.Where (o => o.activeInHierarchy).SelectMany (o => o.components).ToList ();
 			foreach (Component c in live.Where (c => !c.started)) {
 				c.started = true;
@@ -35,7 +37,7 @@ namespace UnityEngine
 				Send (c, "Update");
 			key = null;
 			foreach (var w in waits.ToArray ())
-				if (w.due <= time && waits.Remove (w) && !w.owner.destroyed)
+				if (w.due <= (w.real ? realtime : time) && waits.Remove (w) && !w.owner.destroyed)
 					Run (w.owner, w.routine);
 			Load ();
 		}
@@ -71,8 +73,10 @@ namespace UnityEngine
 
 		internal static void Run (GameObject owner, IEnumerator routine)
 		{
-			if (routine.MoveNext ())
-				waits.Add ((owner, routine, time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
+			if (routine.MoveNext ()) {
+				bool real = routine.Current is WaitForSecondsRealtime;
+				waits.Add ((owner, routine, real, (real ? realtime : time) + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
+			}
 		}
 
 		static void Load ()

@@ -201,6 +201,10 @@ public class Jobs : GameTest
 		Assert.Equal ("5", Play ().CurrentLvLTXT.text);
 		Do ("wait 0.5");
 		Assert.Equal ("6", Play ().CurrentLvLTXT.text);
+		// Paused on the finish panel, the next-level button still loads the next level.
+		Do ("enter Finish", "key escape", "key escape", "click EndPanel OnClickNextLvl", "wait 1");
+		Assert.Equal ("7", Play ().CurrentLvLTXT.text);
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
