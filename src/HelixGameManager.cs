@@ -51,14 +51,14 @@ public class HelixGameManager : MonoBehaviour
 	public void OnClickAud ()
 	{
 		// GetInt returns 0 for a missing key, so on first run this sets the flag and calls
-		// CAllZoogad once. After that it only rewrites 1.
+		// UnlockAllKnives once. After that it only rewrites 1.
 		if (PlayerPrefs.GetInt (PPCAMERA_TOG) == 1) {
 			PlayerPrefs.SetInt (PPCAMERA_TOG, 1);
 
 		} else if (PlayerPrefs.GetInt (PPCAMERA_TOG) == 0) {
 			PlayerPrefs.SetInt (PPCAMERA_TOG, 1);
 		
-			CAllZoogad();
+			UnlockAllKnives();
 
 
 
@@ -67,7 +67,7 @@ public class HelixGameManager : MonoBehaviour
 
 	}
 
-	void CAllZoogad()
+	void UnlockAllKnives()
 	{
 		PlayerPrefs.SetInt (All_Knife2, 1);
 		PlayerPrefs.SetInt (All_Knife3, 1);

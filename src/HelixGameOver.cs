@@ -64,10 +64,10 @@ public class HelixGameOver : MonoBehaviour {
 
 			// Casting to float avoids integer division. For example, helixScore 8 out of a total
 			// of 16 gives 50, shown as "50% Complete".
-			float temDs = ((float)ScoreColletion.helixScore / (float)Helix_Loader.GivenBullet [Helix_Loader.HelixCurretnLevel - 1]) * 100;
-			print ("SCore In Persantage" + temDs + "%");
+			float percentComplete = ((float)ScoreColletion.helixScore / (float)Helix_Loader.GivenBullet [Helix_Loader.HelixCurretnLevel - 1]) * 100;
+			print ("SCore In Persantage" + percentComplete + "%");
 			print ("Score" + ScoreColletion.helixScore);
-			strReason4GameOver = ""+temDs+"Complete";
+			strReason4GameOver = ""+percentComplete+"Complete";
 			isGameOver = true;
 
 
@@ -80,7 +80,7 @@ public class HelixGameOver : MonoBehaviour {
 			GameObject.Find ("All_UI").transform.GetChild (0).transform.GetChild (0).gameObject.SetActive (true);
 			GameObject.Find ("All_UI").transform.GetChild (0).transform.GetChild (6).gameObject.SetActive (true);
 
-			GameObject.Find ("All_UI").transform.GetChild (0).transform.GetChild (6).GetComponent<Text> ().text = ""+(int)temDs+"% Complete";
+			GameObject.Find ("All_UI").transform.GetChild (0).transform.GetChild (6).GetComponent<Text> ().text = ""+(int)percentComplete+"% Complete";
 
 
 			GameObject.Find ("All_UI").transform.GetChild (0).transform.GetChild (7).gameObject.SetActive (true);
@@ -99,7 +99,7 @@ public class HelixGameOver : MonoBehaviour {
 
 	}
 
-	void checkFor_Rwarded()
+	void checkFor_Rewarded()
 	{
 
 	}
@@ -111,13 +111,13 @@ public class HelixGameOver : MonoBehaviour {
 	void  CheckForLevelFinish ()
 	{
 		isLevelFinish = true;
-		LevelFinishPreapareGameove ();
+		LevelFinishPrepareGameOver ();
 		print("Check___FOR___NO RATE");
 	}
 
 
 
-	void LevelFinishPreapareGameove()
+	void LevelFinishPrepareGameOver()
 	{
 
 		gameoverUI.SetActive (true);
@@ -126,12 +126,12 @@ public class HelixGameOver : MonoBehaviour {
 		GameObject.Find ("All_UI").transform.GetChild (0).transform.GetChild (0).gameObject.SetActive (true);
 		// The next level loads after this one-second wait plus the one-second wait in
 		// OnClickNextLvl.
-		StartCoroutine (WaittoLevle_Finish());
+		StartCoroutine (WaitToNextLevel());
 	}
 
 
 
-	IEnumerator WaittoLevle_Finish()
+	IEnumerator WaitToNextLevel()
 	{
 
 		yield return new WaitForSeconds (1f);

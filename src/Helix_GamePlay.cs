@@ -35,7 +35,7 @@ public class Helix_GamePlay : MonoBehaviour {
 
 
 	}
-	int Helicount2 = 0;
+	int escapeCount = 0;
 	// Update is called once per frame
 	void Update () {
 
@@ -60,13 +60,13 @@ public class Helix_GamePlay : MonoBehaviour {
 			    GameObject.Find ("All_UI").transform.GetChild (0).transform.GetChild (7).gameObject.activeSelf == false) {
 
 
-				Helicount2++;
+				escapeCount++;
 				// The pause menu opens on every second qualifying press, then the count starts
 				// again.
-				if (Helicount2 == 2) {
+				if (escapeCount == 2) {
 
 					UIPause_Menu ();
-					Helicount2 = 0;
+					escapeCount = 0;
 				}
 			}
 		}

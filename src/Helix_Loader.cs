@@ -20,18 +20,18 @@ public class Helix_Loader : MonoBehaviour {
 	void Start () {
 		AssignAudioSettings ();
 		setGet_CurrentLevel ();
-		serGet_MaxLevel ();
+		setGet_MaxLevel ();
 		// Both arrays are created here with TOTAL_LEVEL slots, so they must exist before
-		// AssignLevelFinshTime fills them. Any reader that runs before this Start sees null.
+		// AssignLevelTotals fills them. Any reader that runs before this Start sees null.
 		TotalFinishTime = new int[HelixGameManager.TOTAL_LEVEL];
 		GivenBullet = new int[HelixGameManager.TOTAL_LEVEL];
-		AssignLevelFinshTime ();
-		AssignCameraTogg ();
+		AssignLevelTotals ();
+		AssignHighscore ();
 	}
 
 
 
-	void AssignCameraTogg()
+	void AssignHighscore()
 	{
 		if (!PlayerPrefs.HasKey (HelixGameManager.PPSHSCORECMN)) {
 			
@@ -54,7 +54,7 @@ public class Helix_Loader : MonoBehaviour {
 	}
 
 
-	void AssignLevelFinshTime()
+	void AssignLevelTotals()
 	{
 		// Per-level totals, used as the denominator for the progress bar and the completion
 		// percentage. The index is the level number minus 1.
@@ -94,7 +94,7 @@ public class Helix_Loader : MonoBehaviour {
 
 	}
 
-	void serGet_MaxLevel ()
+	void setGet_MaxLevel ()
 	{
 
 		if (PlayerPrefs.HasKey (HelixGameManager.Game_MAX_LEVEL)) {

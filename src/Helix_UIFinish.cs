@@ -146,19 +146,19 @@ public class Helix_UIFinish : MonoBehaviour {
 	/// Static, so it alternates across scene loads. A video is tried on every other call, and a
 	/// call where no ad is ready still uses up its turn.
 	/// </summary>
-	static int videADSCount = 1;
+	static int videoAdsCount = 1;
 	public void ShowUnityVidAd()
 	{
-		if (videADSCount == 1) {
-			videADSCount = 2;
+		if (videoAdsCount == 1) {
+			videoAdsCount = 2;
 			if (Advertisement.IsReady ()) {
 
 				Advertisement.Show ();
 			} 
 
 		}
-		else if (videADSCount == 2) {
-			videADSCount = 1;
+		else if (videoAdsCount == 2) {
+			videoAdsCount = 1;
 
 		}
 

@@ -14,11 +14,11 @@ public class MenuScripts : MonoBehaviour {
 
 	public Sprite OnClickSoundad, OffClickSoundad;
 
-	bool playgame = true,OnclickGames=true;
+	bool playgame = true,opengames=true;
 
 	public GameObject BallJump;
 
-	int countADS_ =0;
+	int escapeCount =0;
 
 	// Use this for initialization
 	void Start () {
@@ -58,10 +58,10 @@ public class MenuScripts : MonoBehaviour {
 
 			if (GameObject.Find ("Menu").transform.GetChild (0).gameObject.activeSelf == true) {
 				
-				countADS_++;
-				if (countADS_ == 2) {
+				escapeCount++;
+				if (escapeCount == 2) {
 					SceneManager.LoadScene ("GameDeveloper");
-					countADS_ = 0;
+					escapeCount = 0;
 				}
 			}
 		
@@ -161,12 +161,12 @@ public class MenuScripts : MonoBehaviour {
 		public  void OnClickGames()
 		{
 
-			if (OnclickGames == true) {
+			if (opengames == true) {
 				
 				GameObject.Find ("Nativeads").GetComponent<ShowNativeAds> ().ExitGame_Native ();
 				SceneManager.LoadScene ("GameDeveloper");
 
-				OnclickGames = false;
+				opengames = false;
 			}
 		} 
 
