@@ -64,7 +64,7 @@ public class HelixGameOver : MonoBehaviour {
 
 			// Casting to float avoids integer division. For example, helixScore 8 out of a total
 			// of 16 gives 50, shown as "50% Complete".
-			float percentComplete = ((float)ScoreColletion.helixScore / (float)Helix_Loader.GivenBullet [Helix_Loader.HelixCurretnLevel - 1]) * 100;
+			float percentComplete = ((float)ScoreColletion.helixScore / Helix_Loader.GivenBullet [Helix_Loader.HelixCurretnLevel - 1]) * 100;
 			print ("SCore In Persantage" + percentComplete + "%");
 			print ("Score" + ScoreColletion.helixScore);
 			strReason4GameOver = ""+percentComplete+"Complete";

@@ -24,8 +24,7 @@ public class Helix_GamePlay : MonoBehaviour {
 		// The labels show the level loaded by Helix_Loader. For level 3 they read 3 and 4, and the
 		// message reads "Level3 Complete".
 		CurrentLvLTXT.text = "" + Helix_Loader.HelixCurretnLevel;
-		int tempNxtLvl = Helix_Loader.HelixCurretnLevel + 1;
-		NextLvLTXT.text = "" + tempNxtLvl;
+		NextLvLTXT.text = "" + (Helix_Loader.HelixCurretnLevel + 1);
 
 		LevelFinshMSG.text = "Level"+Helix_Loader.HelixCurretnLevel+" Complete";
 
@@ -41,8 +40,7 @@ public class Helix_GamePlay : MonoBehaviour {
 
 		// GivenBullet starts at index 0 while levels start at 1, so level 1 reads GivenBullet[0],
 		// which is 11.
-		int totaBull=Helix_Loader.GivenBullet[Helix_Loader.HelixCurretnLevel -1];
-		SlideLevel.fillAmount = ScoreColletion.reversScore / totaBull;
+		SlideLevel.fillAmount = ScoreColletion.reversScore / Helix_Loader.GivenBullet[Helix_Loader.HelixCurretnLevel -1];
 
 		// Once the level is finished, the bar is emptied, overriding the fill just set above.
 		if (HelixGameOver.isLevelFinish) {
